@@ -39,7 +39,7 @@ public class DiceExistenceController : MonoBehaviour
                 FindObjectsByType<GameObject>(FindObjectsSortMode.None)
                     // Filter the array to only leave our dice objects
                     .Where(dice => dice.tag.Equals("Dice"))
-                    // And grab the first one
-                    .First());
+                    // And grab the first one, if any
+                    .FirstOrDefault());
     }
 }

@@ -49,6 +49,9 @@ public class DiceValueController : MonoBehaviour
             {
                 // Retrieve the rotation of the dice
                 Vector3 diceRotation = Dice.transform.localRotation.eulerAngles;
+                // An angle a hair below 360 rounds to 360: a turn less rounds it to 0
+                diceRotation.x -= diceRotation.x >= 359.5f ? 360 : 0;
+                diceRotation.z -= diceRotation.z >= 359.5f ? 360 : 0;
 
                 // If the die is rotated as if the one dot is facing up
                 if (Mathf.RoundToInt(diceRotation.x) == 270

@@ -14,7 +14,7 @@ public class GameTests
         Assert.Single(GameObject.FindGameObjectsWithTag("Dice"));
         Program.Type("Minus");
         Assert.Empty(GameObject.FindGameObjectsWithTag("Dice"));
-        // Minus with no dice throws in the script, and play goes on
+        // Minus with no dice removes nothing
         Assert.Equal("No dice", Program.Type("Minus"));
     }
 
@@ -38,8 +38,10 @@ public class GameTests
             Program.Type("Plus");
             GameObject.FindGameObjectsWithTag("Dice")[^1].transform.localRotation = Quaternion.Euler(x, 0, z);
         }
+        // And a 5 whose angles are a hair below 360
+        new GameObject { tag = "Dice" }.transform.localRotation = Quaternion.Euler(359.9f, 0, 359.9f);
         Scene.Frame();
-        Assert.Equal("Dice value: 21", text.text);
+        Assert.Equal("Dice value: 26", text.text);
     }
 
     [Fact]
