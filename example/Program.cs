@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// This console start does the host's part: it builds the dice scene and plays it from typed keys
+/// This console program does the host's part: it builds the dice scene and plays it from typed keys
 /// </summary>
 public static class Program
 {

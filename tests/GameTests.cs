@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Plays the game's jobs in the start's scene, with the stand-in's frames and keys
+/// Plays the game in the program's scene, with the stand-in's frames and keys
 /// </summary>
 public class GameTests
 {
