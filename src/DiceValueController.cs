@@ -19,7 +19,7 @@ public class DiceValueController : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Get a reference to the text component, which must be on the same gameplayobject as this script
+        // Get a reference to the text component, which must be on the same gameobject as this script
         Value = GetComponent<Text>();
     }
 
